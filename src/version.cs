@@ -22,7 +22,7 @@ namespace PostUFOc
                 // The first line of version.txt in UFO_rep is the version; Urep has to be set
                 // first, and if the file cannot be read the exception is swallowed and Cversion
                 // keeps its earlier value, null at the start.
-                StreamReader objReader = new StreamReader(UFO_rep + "\\version.txt");
+                StreamReader objReader = new StreamReader(Path.Combine(UFO_rep, "version.txt"));
                 string version;
                 version = objReader.ReadLine();
                 // Close is skipped when ReadLine throws, which leaves the file open until the
@@ -190,13 +190,14 @@ namespace PostUFOc
                 XmlDocument loaded = new XmlDocument();
                 // Only the file in the current UFO_rep is read; if it is absent nothing is loaded
                 // and no message is shown, so every field keeps its earlier value.
-                string loadPath = UFO_rep + "\\" + "system.xml";
+                string loadPath = Path.Combine(UFO_rep, "system.xml");
                 if (File.Exists(loadPath))
                 {
                     loaded.Load(loadPath);
                     // Tags are found in document order with ReadToFollowing, so the file must list
-                    // repertoire, progr_image, progr_video, x, y, large, height in this order; one
-                    // out of place makes a read fail and the catch shows the error.
+                    // repertoire, progr_image, progr_video, x, y, large, height, Nx, Ny, Nlarge,
+                    // Nheight in this order; one out of place makes a read fail and the catch shows
+                    // the error.
                     using (XmlReader reader = XmlReader.Create(loadPath))
                     {
                         //repertoire
@@ -222,6 +223,18 @@ namespace PostUFOc
                         //hauteur
                         reader.ReadToFollowing("height");
                         UFO_Height = reader.ReadElementContentAsString();
+                        //Nx
+                        reader.ReadToFollowing("Nx");
+                        UFO_NX = reader.ReadElementContentAsString();
+                        //Ny
+                        reader.ReadToFollowing("Ny");
+                        UFO_NY = reader.ReadElementContentAsString();
+                        //Nlarge
+                        reader.ReadToFollowing("Nlarge");
+                        UFO_NLarge = reader.ReadElementContentAsString();
+                        //Nhauteur
+                        reader.ReadToFollowing("Nheight");
+                        UFO_NHeight = reader.ReadElementContentAsString();
                         //close the reader.
                         reader.Close();
                     }
@@ -292,7 +305,7 @@ namespace PostUFOc
                 Nhaut.InnerText = UFO_NHeight;
                 sauv.DocumentElement.AppendChild(Nhaut);
                 // ECRIRE LE FICHIER SUR LE DISQUE------------------------------
-                string savePath = UFO_rep + "\\system.xml";
+                string savePath = Path.Combine(UFO_rep, "system.xml");
                 // A null encoding makes the writer use UTF-8; an existing system.xml is
                 // overwritten.
                 XmlTextWriter writer = new XmlTextWriter(savePath, null);
