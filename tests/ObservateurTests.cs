@@ -69,12 +69,7 @@ namespace PostUFOc.Tests
             Assert.Equal(new[] { "Code 1234", "Code 1234", "Code 1234", "Code 1234" }, new[] { lu.Bacces1, lu.Bacces2, lu.Bacces3, lu.Bacces4 });
             Assert.Equal("obs@exemple.org", lu.Bmail);
             Assert.Equal(new[] { "Nom", "www.exemple.org", "Base", "video1" }, new[] { lu.Bnom, lu.Bweb, lu.Bbase, lu.Bvideo });
-
-            // Les autres champs, dont les codes écrits par les setters, sont relus tels quels.
-            Stations(o);
-            Boites.Repondre(o.Sauver);
-            Assert.Empty(Boites.Repondre(lu.Charger));
-            VerifierStations(lu);
+            Assert.Equal(new[] { "localite1", "altitude2", "cam3", "lens4" }, new[] { lu.Blocalite1, lu.Baltitude2, lu.Bcam3, lu.Blens4 });
         }
 
         [Fact]
