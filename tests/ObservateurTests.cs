@@ -9,14 +9,6 @@ namespace PostUFOc.Tests
     {
         static readonly string[] Champs = { "localite", "latitude", "longitude", "altitude", "lid", "sid", "vx", "cam", "lens", "acces" };
 
-        // Les dix champs des stations 1 à 4, chacun avec une valeur propre.
-        static void Stations(observateur o)
-        {
-            for (int n = 1; n <= 4; n++)
-                foreach (string champ in Champs)
-                    typeof(observateur).GetProperty("B" + champ + n).SetValue(o, champ + n);
-        }
-
         static void VerifierStations(observateur o)
         {
             for (int n = 1; n <= 4; n++)
@@ -27,7 +19,10 @@ namespace PostUFOc.Tests
         static observateur Remplir(string fichier)
         {
             observateur o = new observateur { BFilename = fichier };
-            Stations(o);
+            // Les dix champs des stations 1 à 4, chacun avec une valeur propre.
+            for (int n = 1; n <= 4; n++)
+                foreach (string champ in Champs)
+                    typeof(observateur).GetProperty("B" + champ + n).SetValue(o, champ + n);
             o.Bnom = "Nom";
             o.Bmail = "obs@exemple.org";
             o.Bweb = "www.exemple.org";
