@@ -39,9 +39,9 @@ namespace PostUFOc
             int largeurgraph = 14;
             int hauteurgraph = 200;
 
-            // The width is 14 pixels per brightness value plus the two margins. The magnitude
-            // chart is drawn in the same width.
-            X = xd + b.Length * largeurgraph + xf;
+            // The width is 14 pixels per value of the longer series plus the two margins, so both
+            // charts fit in it.
+            X = xd + Math.Max(b.Length, mag.Length) * largeurgraph + xf;
             // The height fits two chart rows of 200 pixels, plus room for the title, captions and
             // axis numbers.
             Y = yg + hauteurgraph * 2 + 160;
@@ -362,14 +362,12 @@ namespace PostUFOc
                     for (int i = 0; i < nbv; i++)      // Dessine les courbes
                     {
                         cg += nbh;
-                        // If graph() runs twice on the same magnitude data, the signs flip back.
-                        tableau[i] = -tableau[i]; // Inverse Mag
-                        // The values are negated in place, so the caller's array is changed. With
-                        // the negation, y = yg2 - (ma - v) * pash / delta_h - pash. For example,
-                        // with mi = 2 and ma = 9, h = 7 and delta_h = 0.5. Then v = 9 lands at yg2
-                        // - 14 (bottom) and v = 2 at yg2 - 210 (top), so smaller magnitudes are
-                        // drawn higher.
-                        hg2 = Convert.ToInt32(yg2 - (tableau[i] + ma) * pash / delta_h - pash);
+                        // The value is negated here and not in the caller's array, so graph() can
+                        // run again on the same data. With the negation, y = yg2 - (ma - v) * pash
+                        // / delta_h - pash. For example, with mi = 2 and ma = 9, h = 7 and delta_h
+                        // = 0.5. Then v = 9 lands at yg2 - 14 (bottom) and v = 2 at yg2 - 210
+                        // (top), so smaller magnitudes are drawn higher.
+                        hg2 = Convert.ToInt32(yg2 - (-tableau[i] + ma) * pash / delta_h - pash); // Inverse Mag
                         ptsp[i] = new Point(cg, hg2);      // Constitue les points == Inverser la graphe
                     }
                     formGraphics.DrawCurve(ligne, ptsp);

@@ -24,6 +24,8 @@ namespace PostUFOc.Tests
             g.legendegraph("Meteore 1");
             g.graphb("10;40;25;80;60");
             g.graphmag("2;-1;0,5;-3;1.5");
+            // Un redessin trace les mêmes courbes : on vérifie le second tracé.
+            g.graph();
             g.graph();
             Bitmap image = (Bitmap)g.GetGraph();
             g.erase();
@@ -42,11 +44,13 @@ namespace PostUFOc.Tests
         {
             graphiques g = new graphiques();
             g.graphb("5;5;5");
-            g.graphmag("1;2;3");
+            g.graphmag("1;2;3;4;5;6;7;8");
             g.graph();
             Bitmap image = (Bitmap)g.GetGraph();
             Assert.False(Courbe(image, 0, image.Width, 0, 300));
-            Assert.True(Courbe(image, 0, image.Width, 352, 581));
+            // La largeur suit la plus longue des deux séries : la magnitude va jusqu'à sa 8e valeur.
+            Assert.Equal(50 + 8 * 14 + 50, image.Width);
+            Assert.True(Courbe(image, 50 + 8 * 14 - 2, 50 + 8 * 14 + 1, 352, 581));
         }
 
         [Fact]
