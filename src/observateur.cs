@@ -343,10 +343,12 @@ namespace PostUFOc
                 myXmlDoc.DocumentElement.AppendChild(EVideo);
 
                 // A null encoding makes XmlTextWriter write UTF-8.
-                XmlTextWriter writer = new XmlTextWriter(BASE_Filename, null);
-                writer.Formatting = Formatting.Indented;
-                myXmlDoc.Save(writer);
-                writer.Close();
+                using (XmlTextWriter writer = new XmlTextWriter(BASE_Filename, null))
+                {
+                    writer.Formatting = Formatting.Indented;
+                    myXmlDoc.Save(writer);
+                    writer.Close();
+                }
 
                 // The confirmation message is shown only after a load with Charger, or when
                 // neither loader has run. After Charger_anc, the save is silent.

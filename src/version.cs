@@ -308,10 +308,12 @@ namespace PostUFOc
                 string savePath = Path.Combine(UFO_rep, "system.xml");
                 // A null encoding makes the writer use UTF-8; an existing system.xml is
                 // overwritten.
-                XmlTextWriter writer = new XmlTextWriter(savePath, null);
-                writer.Formatting = Formatting.Indented;
-                sauv.Save(writer);
-                writer.Close();
+                using (XmlTextWriter writer = new XmlTextWriter(savePath, null))
+                {
+                    writer.Formatting = Formatting.Indented;
+                    sauv.Save(writer);
+                    writer.Close();
+                }
             }
             catch
             {
