@@ -367,7 +367,7 @@ namespace PostUFOc
                         // / delta_h - pash. For example, with mi = 2 and ma = 9, h = 7 and delta_h
                         // = 0.5. Then v = 9 lands at yg2 - 14 (bottom) and v = 2 at yg2 - 210
                         // (top), so smaller magnitudes are drawn higher.
-                        hg2 = Convert.ToInt32(yg2 - (-tableau[i] + ma) * pash / delta_h - pash); // Inverse Mag
+                        hg2 = Convert.ToInt32(yg2 - (ma - tableau[i]) * pash / delta_h - pash); // Inverse Mag
                         ptsp[i] = new Point(cg, hg2);      // Constitue les points == Inverser la graphe
                     }
                     formGraphics.DrawCurve(ligne, ptsp);
