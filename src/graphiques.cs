@@ -71,7 +71,7 @@ namespace PostUFOc
             int yg = 85;
             int xd = 50;
             int xf = 50;
-            double mm, mi;
+            double mini, maxi;
             int hauteurgraph = 200;
             int largeurgraph = 14;
             char sep = ';';
@@ -96,17 +96,17 @@ namespace PostUFOc
                     Array.Resize(ref mag, nbv);
                     mag[j] = Convert.ToDouble(st[j]);
                 }
-                mm = mintableau(mag);
-                mi = maxtableau(mag);
+                mini = mintableau(mag);
+                maxi = maxtableau(mag);
                 // smini and smaxi are kept across calls and never reset, so the shared range only
                 // grows.
-                if (mm < smini)
+                if (mini < smini)
                 {
-                    smini = mm;
+                    smini = mini;
                 }
-                if (mi > smaxi)
+                if (maxi > smaxi)
                 {
-                    smaxi = mi;
+                    smaxi = maxi;
                 }
                 nbv = st.Length;     // nb de valeur max 
                 // Each chart takes 14 pixels per value plus 100 pixels for its scale and gap. For
