@@ -35,7 +35,6 @@ namespace PostUFOc
             int yg = 90;
             int xd = 50;
             int xf = 50;
-            bool ret;
             int largeurgraph = 14;
             int hauteurgraph = 200;
 
@@ -56,13 +55,13 @@ namespace PostUFOc
 
             if (fl_b)
             {
-                ret = tracegraph(xg, yg, b, "Brillance maximum", "",false);
+                tracegraph(xg, yg, b, "Brillance maximum", "",false);
             }
             if (fl_mag)
             {
                 // The magnitude chart sits one chart height plus 90 pixels below the first,
                 // leaving room for the first chart's captions.
-                ret = tracegraph(xg, yg + hauteurgraph + 90, mag, "Magnitude", "",true);
+                tracegraph(xg, yg + hauteurgraph + 90, mag, "Magnitude", "",true);
             }
         }
         public void graphall()
@@ -281,7 +280,7 @@ namespace PostUFOc
                 pash = largeurgraph;
                 // Splitting the range into largeurgraph (14) steps, each pash = 14 pixels high,
                 // gives a 196-pixel value band. For example, h = 7 gives delta_h = 0.5.
-                delta_h = (double)h / largeurgraph;
+                delta_h = h / largeurgraph;
             }
             else
             {
@@ -289,7 +288,7 @@ namespace PostUFOc
                 mi = t2;
                 ma = smaxi;
                 h = (smaxi - smini);
-                delta_h = (double)h / largeurgraph;
+                delta_h = h / largeurgraph;
                 pash = largeurgraph;
             }
             // A flat series has no height to scale by. The caller only advances its x position on
@@ -325,7 +324,7 @@ namespace PostUFOc
                     formGraphics.DrawLine(pcarre, xg, yg2 - vg, xg - 4, yg2 - vg);
                     formGraphics.DrawLine(pcarreclair, xg, yg2 - vg, xg + nbv * nbh + nbh, yg2 - vg);
                     // The format shows at most one decimal.
-                    formGraphics.DrawString(Convert.ToString(t2.ToString("####0.#")), Arialfont0, aBrush0, xg - 37, yg2 - vg - 7, myformatf0);
+                    formGraphics.DrawString(t2.ToString("####0.#"), Arialfont0, aBrush0, xg - 37, yg2 - vg - 7, myformatf0);
                     vg += pash;
                     t2 = t2 - delta_h;
                 }
@@ -336,7 +335,7 @@ namespace PostUFOc
                 {
                     formGraphics.DrawLine(pcarre, xg, yg2 - vg, xg - 4, yg2 - vg);
                     formGraphics.DrawLine(pcarreclair, xg, yg2 - vg, xg + nbv * nbh + nbh, yg2 - vg);
-                    formGraphics.DrawString(Convert.ToString(t2.ToString("####0.#")), Arialfont0, aBrush0, xg - 32, yg2 - vg - 7, myformatf0);
+                    formGraphics.DrawString(t2.ToString("####0.#"), Arialfont0, aBrush0, xg - 32, yg2 - vg - 7, myformatf0);
                     vg += pash;
                     t2 = t2 + delta_h;
                 }
