@@ -248,7 +248,7 @@ namespace PostUFOc
 
             int cg = xg;      // Largeur du graph en nb de valeurs
             int nbv = tableau.Length;      // Nb de valeurs à graphique
-            int nbh = 14; // Nb d'heures
+            int nbh = largeurgraph; // Nb d'heures
             int hg = hauteurgraph;     // Hauteur du graph
             int yg2 = yg + hg;        // pt graph Y graphe 200 pt
             SolidBrush aBrush2 = new SolidBrush(Color.LightSkyBlue);
