@@ -23,12 +23,10 @@ namespace PostUFOc
                 // first, and if the file cannot be read the exception is swallowed and Cversion
                 // keeps its earlier value, null at the start.
                 StreamReader objReader = new StreamReader(Path.Combine(UFO_rep, "version.txt"));
-                string version;
-                version = objReader.ReadLine();
+                UFO_version = objReader.ReadLine();
                 // Close is skipped when ReadLine throws, which leaves the file open until the
                 // reader is collected.
                 objReader.Close();
-                UFO_version = version;
             }
             catch
             {
